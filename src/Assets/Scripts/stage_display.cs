@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// 番号を確認できるテキスト
+/// </summary>
+public class stage_display : MonoBehaviour {
+    private status status;
+    public Text stage_text;
+    private int box;
+    // Use this for initialization
+    void Start () {
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        if (status.stage_num > 0)
+        {
+            box = status.stage_num;
+            box = Mathf.FloorToInt(box);
+            stage_text.text = box.ToString();
+        }
+        else
+        {
+            stage_text.text = string.Empty;
+        }
+    }
+}
