@@ -228,5 +228,21 @@ public static class Scenes
     static void Boss()
     {
         Course();
+        GameObject shell = Make("boss_needle");
+        GameObject.loaded.Remove(shell);   // a prefab: out of the scene until Instantiate copies it in
+        Sounds(shell, 1);
+        Box(shell, 1, 1, true);
+        shell.AddComponent<Rigidbody2D>();
+        shell.AddComponent<SpriteRenderer>().sprite = Art("boss_needle");
+        shell.AddComponent<boss_needle>();
+        GameObject boss = Make("boss", 10, 6);
+        boss.AddComponent<SpriteRenderer>().sprite = Art("boss");
+        Sounds(boss, 3);
+        boss.AddComponent<ParticleSystem>();
+        Box(boss, 3, 4, true);
+        Add<boss_1_move>(boss, "normal", Art("boss"), "red", Art("boss_red"), "needle", shell);
+        Make("damage_fire").AddComponent<ParticleSystem>();
+        Box(Make("respawn", 190), 2, 20, true);
+        Add<respawn>(GameObject.Find("respawn"), "needle", GameObject.Find("needle"));
     }
 }
