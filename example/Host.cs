@@ -153,5 +153,5 @@ public class Host
 
     static string Show(Color c) => Show(c.r, c.g, c.b, c.a);
 
-    static string Show(params float[] values) => "(" + string.Join(", ", values.Select(v => (v + 0f).ToString("0.##"))) + ")";
+    static string Show(params float[] values) => "(" + string.Join(", ", values.Select(v => (Math.Round(v, 2) + 0).ToString("0.##"))) + ")";
 }

@@ -146,7 +146,7 @@ public static class Scenes
         return box;
     }
 
-    // A course of ground boxes whose tops are at y -1: flat, uphill, downhill, flat, a pit at 400..420, flat to 700.
+    // A course of ground boxes whose tops are at y -1: flat, uphill, downhill, flat, a pit at 400..420, flat to 1000.
     static void Course()
     {
         Make("Main Camera", 6);
@@ -162,7 +162,7 @@ public static class Scenes
         touch.AddComponent<ReleaseGesture>();
         touch.AddComponent<FlickGesture>();
         touch.AddComponent<player_operation>();
-        float[] pieces = { -20, 100, ground, 100, 140, uphill, 140, 200, downhill, 200, 400, ground, 420, 700, ground };
+        float[] pieces = { -20, 100, ground, 100, 140, uphill, 140, 200, downhill, 200, 400, ground, 420, 1000, ground };
         for (int i = 0; i < pieces.Length; i += 3)
         {
             GameObject piece = Make("ground_" + pieces[i], (pieces[i] + pieces[i + 1]) / 2, -2);
