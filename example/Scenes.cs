@@ -2,6 +2,7 @@
 // they get and the public fields that Unity's inspector sets. Art is a blank Sprite with a name; sounds are empty clips.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TouchScript.Gestures;
 using UnityEngine;
 using UnityEngine.UI;
@@ -56,23 +57,21 @@ public static class Scenes
         menu.AddComponent<SpriteRenderer>();
         Sounds(menu, 1);
         Add<menu_image>(menu, "story", Art("story"), "challenge", Art("challenge"), "shop", Art("shop"), "option", Art("option"), "variable_mg", v);
-        Card<tap_story>("story", 3, v);
-        Card<tap_challenge>("challenge", 1, v);
-        Card<tap_shop>("shop", -1, v);
-        Card<tap_option>("option", -3, v);
-        GameObject ok = Make("ok", 4, -4);
-        ok.AddComponent<SpriteRenderer>().sprite = Art("ok_off");
-        Sounds(ok, 1);
-        ok.AddComponent<TapGesture>();
-        Add<tap_ok>(ok, "on", Art("ok_on"), "off", Art("ok_off"), "variable_mg", v);
+        Button<tap_story>("story", -6, 3, 0, "variable_mg", v);
+        Button<tap_challenge>("challenge", -6, 1, 0, "variable_mg", v);
+        Button<tap_shop>("shop", -6, -1, 0, "variable_mg", v);
+        Button<tap_option>("option", -6, -3, 0, "variable_mg", v);
+        Button<tap_ok>("ok", 4, -4, 1, "variable_mg", v);
     }
 
-    static void Card<T>(string name, float y, variable_mg v) where T : Component, new()
+    // A sprite that takes taps, with its on and off art and the other fields given.
+    static void Button<T>(string name, float x, float y, int sounds, params object[] fields) where T : Component, new()
     {
-        GameObject card = Make(name, -6, y);
-        card.AddComponent<SpriteRenderer>().sprite = Art(name + "_off");
-        card.AddComponent<TapGesture>();
-        Add<T>(card, "on", Art(name + "_on"), "off", Art(name + "_off"), "variable_mg", v);
+        GameObject g = Make(name, x, y);
+        g.AddComponent<SpriteRenderer>().sprite = Art(name + "_off");
+        Sounds(g, sounds);
+        g.AddComponent<TapGesture>();
+        Add<T>(g, fields.Concat(new object[] { "on", Art(name + "_on"), "off", Art(name + "_off") }).ToArray());
     }
 
     static void Choose()
@@ -97,9 +96,9 @@ public static class Scenes
         GameObject display = Make("char_display", 5);
         display.AddComponent<Image>();
         Add<char_display>(display, "bunny", Art("bunny"), "jet", Art("jet"), "muscle", Art("muscle"));
-        Stage<stage_01>("stage_01", -21.8f);
-        Stage<stage_02>("stage_02", -17.8f);
-        Stage<stage_03>("stage_03", -13.8f);
+        Button<stage_01>("stage_01", -21.8f, 0, 1);
+        Button<stage_02>("stage_02", -17.8f, 0, 1);
+        Button<stage_03>("stage_03", -13.8f, 0, 1);
         Add<stage_display>(Make("stage_display", -17.8f, 3), "stage_text", Make("stage_text").AddComponent<Text>());
         GameObject next = Make("next", -14, -4);
         next.AddComponent<TapGesture>();
@@ -109,15 +108,6 @@ public static class Scenes
         GameObject music = Make("bgm_choose");
         Sounds(music, 1);
         music.AddComponent<bgm_choose>();
-    }
-
-    static void Stage<T>(string name, float x) where T : Component, new()
-    {
-        GameObject g = Make(name, x);
-        g.AddComponent<SpriteRenderer>();
-        Sounds(g, 1);
-        g.AddComponent<TapGesture>();
-        Add<T>(g, "on", Art(name + "_on"), "off", Art(name + "_off"));
     }
 
     static void Game_over()

@@ -6,9 +6,7 @@ public class BossTests : Play
     [Fact]
     public void BossFightRunsToItsFallAndTheCharacterSelect()
     {
-        status.stage_num = 3;
-        status.character_num = 3;
-        host.Load("scene/main/stage1_boss");
+        Choose("scene/main/stage1_boss", 3, 3);
         boss_1_move boss = Get<boss_1_move>("boss");
         Run("wait 1");
         Assert.True(Get<AudioSource>("bgm").isPlaying);

@@ -21,13 +21,19 @@ public abstract class Play
         foreach (string line in lines) host.Command(line);
     }
 
-    // Loads a stage as go_next does, with that character chosen, and waits for the go.
-    protected void Go(string scene, int stage, int character)
+    // Loads a stage as go_next does, with that character chosen.
+    protected void Choose(string scene, int stage, int character)
     {
         status.stage_num = stage;
         status.character_num = character;
         Char_move.coin = 0;
         host.Load(scene);
+    }
+
+    // The same, then waits for the go.
+    protected void Go(string scene, int stage, int character)
+    {
+        Choose(scene, stage, character);
         Run("wait 141");
     }
 

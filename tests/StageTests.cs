@@ -8,9 +8,7 @@ public class StageTests : Play
     [Fact]
     public void ReadySignLetsThePlayerRunAndTheHudFollows()
     {
-        status.stage_num = 1;
-        status.character_num = 2;
-        host.Load("scene/main/stage1_1");
+        Choose("scene/main/stage1_1", 1, 2);
         Run("wait 1", "hold touch", "wait 139");
         Assert.False(Char_move.ready);
         Assert.Equal(0f, Char_move.player_speed);
