@@ -17,7 +17,7 @@ public class Host
     readonly TextWriter output;
     readonly HashSet<GameObject> started = new HashSet<GameObject>();
     readonly HashSet<GameObject> seen = new HashSet<GameObject>();
-    GameObject view;   // the Main Camera, which follows Char as its child would
+    GameObject view, player;   // the Main Camera follows Char as its child would
     Vector3 follow;
 
     public Host(TextWriter output)
@@ -57,7 +57,7 @@ public class Host
         seen.Clear();
         build();
         view = GameObject.Find("Main Camera");
-        GameObject player = GameObject.Find("Char");
+        player = GameObject.Find("Char");
         follow = player == null ? new Vector3() : view.transform.position - player.transform.position;
         output.WriteLine("scene: " + scene);
     }
@@ -89,7 +89,6 @@ public class Host
     void See()
     {
         if (view == null) return;
-        GameObject player = GameObject.Find("Char");
         if (player != null) view.transform.position = player.transform.position + follow;
         foreach (GameObject g in GameObject.loaded.ToArray())
         {

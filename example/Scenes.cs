@@ -159,12 +159,7 @@ public static class Scenes
             piece.layer = (int)pieces[i + 2];
             Box(piece, pieces[i + 1] - pieces[i], 2);
         }
-        GameObject spikes = Make("needle", 300);
-        Sounds(spikes, 1);
-        Box(spikes, 1, 1, true);
-        spikes.AddComponent<Rigidbody2D>().gravityScale = 0;
-        spikes.AddComponent<SpriteRenderer>().sprite = Art("needle");
-        spikes.AddComponent<needle>();
+        Trigger<needle>("needle", 300, 0, 1).AddComponent<Rigidbody2D>().gravityScale = 0;
         GameObject sign = Make("ready", 1000);
         sign.AddComponent<Image>().sprite = Art("ready");
         Sounds(sign, 4);
@@ -197,34 +192,32 @@ public static class Scenes
         Make("debug_fps").AddComponent<debug_fps>();
     }
 
-    static void Pickup<T>(string name, float x, float y, float width) where T : Component, new()
+    // A sprite with a sound and a trigger box, for the script T.
+    static GameObject Trigger<T>(string name, float x, float y, float width) where T : Component, new()
     {
         GameObject g = Make(name, x, y);
         g.AddComponent<SpriteRenderer>().sprite = Art(name);
         Sounds(g, 1);
         Box(g, width, 1, true);
         g.AddComponent<T>();
+        return g;
     }
 
     static void Stage()
     {
         Course();
-        Pickup<get_silver_coin>("silver_coin", 40, 0, 1);
-        Pickup<get_gold_coin>("gold_coin", 60, 0, 1);
-        Pickup<dash_board>("dash_board", 230, -0.5f, 2);
+        Trigger<get_silver_coin>("silver_coin", 40, 0, 1);
+        Trigger<get_gold_coin>("gold_coin", 60, 0, 1);
+        Trigger<dash_board>("dash_board", 230, -0.5f, 2);
         Box(Make("goal", 650), 2, 20, true).gameObject.AddComponent<time_watch>();
     }
 
     static void Boss()
     {
         Course();
-        GameObject shell = Make("boss_needle");
+        GameObject shell = Trigger<boss_needle>("boss_needle", 0, 0, 1);
         GameObject.loaded.Remove(shell);   // a prefab: out of the scene until Instantiate copies it in
-        Sounds(shell, 1);
-        Box(shell, 1, 1, true);
         shell.AddComponent<Rigidbody2D>();
-        shell.AddComponent<SpriteRenderer>().sprite = Art("boss_needle");
-        shell.AddComponent<boss_needle>();
         GameObject boss = Make("boss", 10, 6);
         boss.AddComponent<SpriteRenderer>().sprite = Art("boss");
         Sounds(boss, 3);
