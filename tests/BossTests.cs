@@ -30,6 +30,19 @@ public class BossTests : Play
     }
 
     [Fact]
+    public void RedChargeSparesThePlayerWhileFlashing()
+    {
+        Choose("scene/main/stage1_boss", 3, 3);
+        boss_1_move boss = Get<boss_1_move>("boss");
+        Run("wait 1", "hold touch");
+        Until(() => boss.Style_Get() == 7);
+        Get<Char_move>("Char").sp = 0;
+        Char_move.invincible_count = 600;
+        Until(() => boss.Style_Get() == 11);
+        Assert.Equal(3, Char_move.life);
+    }
+
+    [Fact]
     public void RespawnMovesThePlayerTheBossAndTheNeedleBack()
     {
         Go("scene/main/stage1_boss", 3, 2);

@@ -26,7 +26,6 @@ public abstract class Play
     {
         status.stage_num = stage;
         status.character_num = character;
-        Char_move.coin = 0;
         host.Load(scene);
     }
 

@@ -50,7 +50,7 @@ public class ScreenTests : Play
     [Fact]
     public void StageSelectLightsOneStageAndNextLoadsItForTheJet()
     {
-        status.stage_num = 0;
+        status.stage_num = 2;   // as the last stage played leaves it
         host.Load("scene/choose/Choose_your_character");
         Run("wait 1", "flick status 5 0", "tap next", "wait 100");
         Assert.Equal("next_off", Get<Image>("next").sprite.name);

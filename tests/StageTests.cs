@@ -49,6 +49,15 @@ public class StageTests : Play
     }
 
     [Fact]
+    public void ClockRollsOverEachMinuteWithoutLosingAFrame()
+    {
+        Go("scene/main/stage1_1", 1, 2);
+        Run("wait 7200");
+        time_display clock = Get<time_display>("time");
+        Assert.Equal(120f, clock.Minite_Re() * 60 + clock.Second_Re(), 2);
+    }
+
+    [Fact]
     public void BunnySkillSlowsTimeAndTheMusicForAWhile()
     {
         Go("scene/main/stage1_1", 1, 1);
@@ -130,6 +139,8 @@ public class StageTests : Play
         Go("scene/main/stage1_1", 1, 2);
         Run("hold touch");
         Until(() => output.ToString().Split("stage1_1").Length == 3);
+        Run("wait 1");
+        Assert.Equal(0, Char_move.coin);
     }
 
     [Fact]

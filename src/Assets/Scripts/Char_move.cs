@@ -56,6 +56,7 @@ public class Char_move : MonoBehaviour {
 		ready = false;
 		Time.timeScale = 1;
 		finish = 0;
+		coin = 0;
 		player_speed = 0;
 		jumpPower = 700f;
 		life = 3;

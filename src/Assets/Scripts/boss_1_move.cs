@@ -169,7 +169,7 @@ public class boss_1_move : MonoBehaviour {
 				this.style = 12;
 			}
 			if (this.style == 9 || this.style == 10) {
-				if (!hit) {
+				if (!hit && invincible < 0) {
 					Char_move.life--;
 					damage.PlayOneShot(damage.clip);
 					hit = true;

@@ -35,6 +35,7 @@ public class status : MonoBehaviour {
         yes = aS[1];
 
         character_num = 1;
+        stage_num = 0;
         count = 160;
 
         next = false;

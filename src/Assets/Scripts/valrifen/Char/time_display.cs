@@ -36,14 +36,11 @@ public class time_display : MonoBehaviour {
             case 1:
                 if(finish == 0)
                 {
+                    second += Time.deltaTime;
                     if (second >= 60.0f)
                     {
                         minite++;
                         second -= 60.0f;
-                    }
-                    else
-                    {
-                        second += Time.deltaTime;
                     }
                 }
                 else
