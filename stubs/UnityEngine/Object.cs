@@ -79,8 +79,6 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 
-        public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
-
         // Calls the method of that name, private or not, on every script of this GameObject.
         // An exception is logged and the others go on, as in Unity.
         public void SendMessage(string methodName, object value = null)
@@ -117,8 +115,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
         public T[] GetComponents<T>() where T : Component => gameObject.GetComponents<T>();
-
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
     }
 
     public class MonoBehaviour : Component

@@ -41,7 +41,7 @@ public class needle : MonoBehaviour {
 			Char_move.life--;
 			damage.PlayOneShot (damage.clip);
 			Destroy (box);
-			Rigidbody2D rigid = GetComponent (typeof(Rigidbody2D)) as Rigidbody2D;
+			Rigidbody2D rigid = GetComponent <Rigidbody2D> ();
 			rigid.gravityScale = 16f;
 			hit = true;
 		}
