@@ -68,7 +68,5 @@ namespace UnityEngine
         public static float Abs(float f) => Math.Abs(f);
 
         public static float Floor(float f) => (float)Math.Floor(f);
-
-        public static int FloorToInt(float f) => (int)Math.Floor(f);
     }
 }

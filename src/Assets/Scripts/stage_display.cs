@@ -7,7 +7,6 @@ using UnityEngine.UI;
 public class stage_display : MonoBehaviour {
     private status status;
     public Text stage_text;
-    private int box;
     // Use this for initialization
     void Start () {
     }
@@ -16,9 +15,7 @@ public class stage_display : MonoBehaviour {
 	void Update () {
         if (status.stage_num > 0)
         {
-            box = status.stage_num;
-            box = Mathf.FloorToInt(box);
-            stage_text.text = box.ToString();
+            stage_text.text = status.stage_num.ToString();
         }
         else
         {

@@ -16,7 +16,6 @@ public class player_operation : MonoBehaviour {
         GetComponent<FlickGesture>().Flicked += new EventHandler<EventArgs>(HandleFlick);
         refObj = GameObject.Find("Char");
         tapping = false;
-        Char_move Char_move = refObj.GetComponent<Char_move>();
     }
 
     void HandleFlick(object sender, EventArgs e)

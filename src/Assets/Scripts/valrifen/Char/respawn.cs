@@ -14,7 +14,6 @@ public class respawn : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Vector3 pos = refObj.transform.position;
 
     }
 
