@@ -4,7 +4,7 @@ public class run_smoke : MonoBehaviour {
 
     public GameObject[] Smoke;
     private GameObject refObj;
-    private Vector3 tmp;
+    private Vector3 player_pos;
     private float speed;
     bool appear;
     int smoke_num, smoke_count;
@@ -42,28 +42,28 @@ public class run_smoke : MonoBehaviour {
         {
             if (alpha[0] <= 0.0f)
             {
-                tmp = refObj.transform.position;
+                player_pos = refObj.transform.position;
                 Vector3 start = Smoke[0].transform.position;
-                start.y = tmp.y - 0.8f;
-                start.x = tmp.x;
+                start.y = player_pos.y - 0.8f;
+                start.x = player_pos.x;
                 Smoke[0].transform.position = start;
                 alpha[0] = 0.9f;
             }
             if (alpha[1] <= 0.0f)
             {
-                tmp = refObj.transform.position;
+                player_pos = refObj.transform.position;
                 Vector3 start = Smoke[1].transform.position;
-                start.y = tmp.y - 0.8f;
-                start.x = tmp.x;
+                start.y = player_pos.y - 0.8f;
+                start.x = player_pos.x;
                 Smoke[1].transform.position = start;
                 alpha[1] = 0.9f;
             }
             if (alpha[2] <= 0.0f)
             {
-                tmp = refObj.transform.position;
+                player_pos = refObj.transform.position;
                 Vector3 start = Smoke[2].transform.position;
-                start.y = tmp.y - 0.8f;
-                start.x = tmp.x;
+                start.y = player_pos.y - 0.8f;
+                start.x = player_pos.x;
                 Smoke[2].transform.position = start;
                 alpha[2] = 0.9f;
             }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class speed_display : MonoBehaviour {
 
-    private float box;
+    private float shown_speed;
     private int speed;
     public Char_move Char_move;
     public Text speed_text;
@@ -15,11 +15,11 @@ public class speed_display : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        box = Char_move.player_speed * 2;
-        box = Mathf.Floor(box);
-        if (box > 0.0f)
+        shown_speed = Char_move.player_speed * 2;
+        shown_speed = Mathf.Floor(shown_speed);
+        if (shown_speed > 0.0f)
         {
-            speed_text.text = box.ToString();
+            speed_text.text = shown_speed.ToString();
         }
         else
         {
