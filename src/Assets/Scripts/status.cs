@@ -78,7 +78,7 @@ public class status : MonoBehaviour {
         {
             choose_se.PlayOneShot(choose_se.clip);
             character_num++;
-            ChangeStateToHold();
+            ChangeCharacterSprite();
         }
     }
 
@@ -88,10 +88,10 @@ public class status : MonoBehaviour {
         {
             choose_se.PlayOneShot(choose_se.clip);
             character_num--;
-            ChangeStateToHold();
+            ChangeCharacterSprite();
         }
     }
-    private void ChangeStateToHold()
+    private void ChangeCharacterSprite()
     {
         //スプライトの差し替え
         switch (character_num)

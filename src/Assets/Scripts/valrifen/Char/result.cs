@@ -10,7 +10,7 @@ public class result : MonoBehaviour {
     private Image image;
     private float alpha;
 
-    private int coin_pos;
+    private int coin_total;
     private int get_coin;
 
     private bool result_check;
@@ -31,7 +31,7 @@ public class result : MonoBehaviour {
         count = 0;
         minite = 0;
         second = 0.0f;
-        coin_pos = 0;
+        coin_total = 0;
         get_coin = 0;
         alpha = 0.0f;
         image.color = new Color(0.0f, 0.0f, 0.0f, alpha);
@@ -42,8 +42,8 @@ public class result : MonoBehaviour {
     {
         if(result_step == 5)
         {
-            coin_pos += get_coin;
-            result_coin.text = coin_pos.ToString();
+            coin_total += get_coin;
+            result_coin.text = coin_total.ToString();
             get_coin = 0;
             result_step = 8;
         }
@@ -106,7 +106,7 @@ public class result : MonoBehaviour {
                     }
                     break;
                 case 4:
-                    result_coin.text = coin_pos.ToString();
+                    result_coin.text = coin_total.ToString();
                     get_coin = Char_move.coin;
                     Char_move.coin = 0;
                     result_step = 5;
@@ -114,9 +114,9 @@ public class result : MonoBehaviour {
                 case 5:
                     if(get_coin > 0)
                     {
-                        coin_pos += 10;
+                        coin_total += 10;
                         get_coin -= 10;
-                        result_coin.text = coin_pos.ToString();
+                        result_coin.text = coin_total.ToString();
                     }
                     else
                     {
